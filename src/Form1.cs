@@ -17,8 +17,7 @@ namespace QuasaNor
 {
     public class Form1 : Form
     {
-        [DllImport("kernel32.dll")]
-        private static extern uint GetTickCount();
+        private static uint GetTickCount() { return (uint)Environment.TickCount; }
 
         public static string bodyStr;
 
@@ -134,7 +133,7 @@ namespace QuasaNor
             Qurey.onQueryStat = new Qurey.QueryHandler(updataUI);
             FormWebBrowser.onQueryStat = new FormWebBrowser.QueryHandler(updataUI);
             this.Text = "爱查";
-            imgPath = Application.StartupPath + "\\image\\quick_location.png";
+            imgPath = Path.Combine(Application.StartupPath, "image", "quick_location.png");
             initForm();
             autoUpdate();
             CheckLogin();
@@ -892,8 +891,7 @@ namespace QuasaNor
                 {
                     string lUrl = "http://my.memberhub.example/home/live/?uid=" + UserId + "&ck=" + ck;
                     String loginRes = NetHelper.GetResponseString(NetHelper.GetHttpResponseByGet(lUrl, 30000, null, null, null));
-                    JObject jo = JObject.Parse(loginRes);
-                    string successFlag = (string)jo.GetValue("SuccessFlag");
+                    string successFlag = loginRes;
                     if (successFlag.Equals("0"))
                     {
 

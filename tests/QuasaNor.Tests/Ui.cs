@@ -1,0 +1,197 @@
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using QuasaNor;
+using Xunit;
+
+namespace QuasaNor.Tests
+{
+    /// <summary>
+    /// Drives Form1 as a user does: through its own controls, answering its message boxes.
+    /// </summary>
+    static class Ui
+    {
+        /// <summary>The texts of the message boxes shown, in order.</summary>
+        public static List<string> Said = new List<string>();
+
+        /// <summary>Whether a message box with this text gets OK (else Cancel).</summary>
+        public static Func<string, bool> Ok = text => true;
+
+        private static System.Windows.Forms.Timer boxes;
+
+        /// <summary>Starts the window as Program.Main does (Load runs the update check and auto-login).</summary>
+        public static Form1 Start()
+        {
+            Said.Clear();
+            if (boxes == null)
+            {
+                boxes = new System.Windows.Forms.Timer { Interval = 100 };
+                boxes.Tick += (s, e) => AnswerBoxes();
+                boxes.Start();
+            }
+            Form1 form = new Form1();
+            form.Show();
+            Pump(() => true);
+            return form;
+        }
+
+        private static void AnswerBoxes()
+        {
+            foreach (Form f in new List<Form>(Application.OpenForms.Cast()))
+            {
+                FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                if (text != null && f.Visible)
+                {
+                    string said = (string)text.GetValue(f);
+                    Said.Add(said);
+                    string answer = Ok(said) ? "OK" : "Cancel";
+                    foreach (Control c in f.Controls)
+                    {
+                        if (c.Text == answer)
+                        {
+                            ((Button)c).PerformClick();
+                        }
+                    }
+                }
+            }
+        }
+
+        private static IEnumerable<Form> Cast(this FormCollection forms)
+        {
+            foreach (Form f in forms)
+            {
+                yield return f;
+            }
+        }
+
+        public static T Open<T>() where T : Form
+        {
+            foreach (Form f in Application.OpenForms.Cast())
+            {
+                if (f is T)
+                {
+                    return (T)f;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>Runs the message loop until done holds, at most 30 s.</summary>
+        public static void Pump(Func<bool> done, int ms = 30000)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            do
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            } while (!done() && watch.ElapsedMilliseconds < ms);
+            Application.DoEvents();
+            Assert.True(done(), "timed out");
+        }
+
+        public static T Find<T>(this Control form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true)[0];
+        }
+
+        /// <summary>A part of a form that is no control (menu items, timers).</summary>
+        public static T Field<T>(this Form form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        public static void Raise(this Control control, string method, EventArgs e)
+        {
+            control.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
+        }
+
+        /// <summary>Fills the search form and clicks 查询; waits for 查询完成 or another message.</summary>
+        public static DataGridView Search(Form1 form, string keyWord, string target, int pages, params string[] check)
+        {
+            foreach (string name in check)
+            {
+                form.Find<RadioButton>(name).Checked = true;
+            }
+            form.Find<TextBox>("tb_key").Text = keyWord;
+            form.Find<TextBox>("tb_wwh").Text = target;
+            form.Find<TextBox>("tb_page_end").Text = pages.ToString();
+            int said = Said.Count;
+            form.Find<Button>("button1").PerformClick();
+            Pump(() => Said.Count > said && form.Find<Button>("button1").Text == "查询");
+            return form.Find<DataGridView>("dGVres");
+        }
+
+        /// <summary>The exe's appSettings, as FormLogin and clearUserData write them, read afresh as at a new start.</summary>
+        public static Configuration Settings(string userName = "", string password = "", string auto = "", string data = "")
+        {
+            Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+            config.AppSettings.Settings["userName"].Value = userName;
+            config.AppSettings.Settings["password"].Value = password;
+            config.AppSettings.Settings["auto"].Value = auto;
+            config.AppSettings.Settings["data"].Value = data;
+            config.Save();
+            ConfigurationManager.RefreshSection("appSettings");
+            return config;
+        }
+
+        public static string Setting(string key)
+        {
+            return ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).AppSettings.Settings[key].Value;
+        }
+    }
+
+    /// <summary>
+    /// An own instance of stubs/server.py with other options (--version, --limit), used in place of the one that stubs/run started.
+    /// </summary>
+    class Stand : IDisposable
+    {
+        private static int next = 8790;
+        private Process server;
+        private IWebProxy before = WebRequest.DefaultWebProxy;
+
+        public static string Stubs
+        {
+            get
+            {
+                string dir = AppDomain.CurrentDomain.BaseDirectory;
+                while (!Directory.Exists(Path.Combine(dir, "stubs")))
+                {
+                    dir = Path.GetDirectoryName(dir);
+                }
+                return Path.Combine(dir, "stubs");
+            }
+        }
+
+        public Stand(string options)
+        {
+            int port = Interlocked.Increment(ref next);
+            server = Process.Start(new ProcessStartInfo("python3", Path.Combine(Stubs, "server.py") + " --port " + port + " " + options) { UseShellExecute = false });
+            Ui.Pump(() =>
+            {
+                try
+                {
+                    new TcpClient("127.0.0.1", port).Close();
+                    return true;
+                }
+                catch (SocketException)
+                {
+                    return false;
+                }
+            });
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + port);
+        }
+
+        public void Dispose()
+        {
+            WebRequest.DefaultWebProxy = before;
+            server.Kill();
+        }
+    }
+}
