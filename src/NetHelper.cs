@@ -13,9 +13,7 @@ namespace QuasaNor
         /// </summary>
         public static HttpWebResponse GetHttpResponseByGet(string url, int timeout, string userAgent, CookieCollection cookies, string referer)
         {
-            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
-            request.Method = "GET";
-            return GetResponse(request, timeout, userAgent, cookies, referer);
+            return GetResponse(CreateRequest(url, "GET", timeout, userAgent, cookies, referer));
         }
 
         /// <summary>
@@ -23,8 +21,7 @@ namespace QuasaNor
         /// </summary>
         public static HttpWebResponse CreatePostHttpResponse(string url, IDictionary<string, string> parameters, int timeout, string userAgent, CookieCollection cookies)
         {
-            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
-            request.Method = "POST";
+            HttpWebRequest request = CreateRequest(url, "POST", timeout, userAgent, cookies, null);
             request.ContentType = "application/x-www-form-urlencoded";
             List<string> pairs = new List<string>();
             foreach (KeyValuePair<string, string> kv in parameters)
@@ -34,7 +31,6 @@ namespace QuasaNor
             byte[] body = Encoding.UTF8.GetBytes(string.Join("&", pairs));
             try
             {
-                request.Timeout = timeout;
                 using (Stream stream = request.GetRequestStream())
                 {
                     stream.Write(body, 0, body.Length);
@@ -44,11 +40,13 @@ namespace QuasaNor
             {
                 return null;
             }
-            return GetResponse(request, timeout, userAgent, cookies, null);
+            return GetResponse(request);
         }
 
-        private static HttpWebResponse GetResponse(HttpWebRequest request, int timeout, string userAgent, CookieCollection cookies, string referer)
+        private static HttpWebRequest CreateRequest(string url, string method, int timeout, string userAgent, CookieCollection cookies, string referer)
         {
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
+            request.Method = method;
             request.Timeout = timeout;
             request.UserAgent = userAgent;
             request.Referer = referer;
@@ -57,6 +55,11 @@ namespace QuasaNor
                 request.CookieContainer = new CookieContainer();
                 request.CookieContainer.Add(cookies);
             }
+            return request;
+        }
+
+        private static HttpWebResponse GetResponse(HttpWebRequest request)
+        {
             try
             {
                 return (HttpWebResponse)request.GetResponse();

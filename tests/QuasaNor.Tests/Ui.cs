@@ -30,6 +30,10 @@ namespace QuasaNor.Tests
         public static Form1 Start()
         {
             Said.Clear();
+            // Form1 takes its picture from the program folder: under the test host, the host's folder
+            string image = Path.Combine(Application.StartupPath, "image");
+            Directory.CreateDirectory(image);
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "image", "quick_location.png"), Path.Combine(image, "quick_location.png"), true);
             if (boxes == null)
             {
                 boxes = new System.Windows.Forms.Timer { Interval = 100 };
@@ -96,6 +100,13 @@ namespace QuasaNor.Tests
             Assert.True(done(), "timed out");
         }
 
+        /// <summary>Runs the message loop for a while, to see that nothing more comes.</summary>
+        public static void Wait(int ms)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            Pump(() => watch.ElapsedMilliseconds >= ms);
+        }
+
         public static T Find<T>(this Control form, string name) where T : Control
         {
             return (T)form.Controls.Find(name, true)[0];
@@ -115,6 +126,14 @@ namespace QuasaNor.Tests
         /// <summary>Fills the search form and clicks 查询; waits for 查询完成 or another message.</summary>
         public static DataGridView Search(Form1 form, string keyWord, string target, int pages, params string[] check)
         {
+            int said = Said.Count;
+            Fill(form, keyWord, target, pages, check).PerformClick();
+            Pump(() => Said.Count > said && form.Find<Button>("button1").Text == "查询");
+            return form.Find<DataGridView>("dGVres");
+        }
+
+        public static Button Fill(Form1 form, string keyWord, string target, int pages, params string[] check)
+        {
             foreach (string name in check)
             {
                 form.Find<RadioButton>(name).Checked = true;
@@ -122,10 +141,7 @@ namespace QuasaNor.Tests
             form.Find<TextBox>("tb_key").Text = keyWord;
             form.Find<TextBox>("tb_wwh").Text = target;
             form.Find<TextBox>("tb_page_end").Text = pages.ToString();
-            int said = Said.Count;
-            form.Find<Button>("button1").PerformClick();
-            Pump(() => Said.Count > said && form.Find<Button>("button1").Text == "查询");
-            return form.Find<DataGridView>("dGVres");
+            return form.Find<Button>("button1");
         }
 
         /// <summary>The exe's appSettings, as FormLogin and clearUserData write them, read afresh as at a new start.</summary>
