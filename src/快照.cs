@@ -9,11 +9,12 @@ namespace QuasaNor
     /// </summary>
     public class 快照 : Form
     {
+        private int selected = -1;
+
         public 快照(string QLType)
         {
             InitializeComponent();
             JArray goods = JArray.Parse(Form1.bodyStr);
-            int selected = -1;
             for (int i = 0; i < goods.Count; i++)
             {
                 JObject g = (JObject)goods[i];
@@ -24,11 +25,14 @@ namespace QuasaNor
                     selected = i;
                 }
             }
+        }
+
+        private void 快照_Shown(object sender, EventArgs e)
+        {
             dGVGoods.ClearSelection();
             if (selected != -1)
             {
-                dGVGoods.Rows[selected].Selected = true;
-                dGVGoods.FirstDisplayedScrollingRowIndex = selected;
+                dGVGoods.CurrentCell = dGVGoods.Rows[selected].Cells[0];
             }
         }
 
@@ -97,6 +101,7 @@ namespace QuasaNor
             this.Controls.Add(this.dGVGoods);
             this.Name = "快照";
             this.Text = "快照";
+            this.Shown += new System.EventHandler(this.快照_Shown);
             ((System.ComponentModel.ISupportInitialize)(this.dGVGoods)).EndInit();
             this.ResumeLayout(false);
         }
