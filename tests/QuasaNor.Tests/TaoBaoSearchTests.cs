@@ -145,7 +145,7 @@ namespace QuasaNor.Tests
                 Ui.Pump(() => picture.Image != null);
                 grid.Raise("OnCellMouseClick", new DataGridViewCellMouseEventArgs(3, 1, 5, 5, new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0)));
                 form.Field<ToolStripMenuItem>("toolStripMenuItemGoodsUrl").PerformClick();
-                Assert.Equal(Cell(grid, 1, 12), Clipboard.GetText());
+                Ui.Pump(() => Clipboard.GetText() == Cell(grid, 1, 12));
             }
         }
     }

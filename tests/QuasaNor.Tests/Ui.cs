@@ -40,6 +40,10 @@ namespace QuasaNor.Tests
                 boxes.Tick += (s, e) => AnswerBoxes();
                 boxes.Start();
             }
+            // a new start reads the exe's settings afresh: Mono's RefreshSection keeps what it read, and once System.Web
+            // is loaded its reader no longer reads the exe's file, so the exe's reader is made anew
+            Type client = typeof(ConfigurationManager).Assembly.GetType("System.Configuration.ClientConfigurationSystem");
+            typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, Activator.CreateInstance(client, true));
             Form1 form = new Form1();
             form.Show();
             Pump(() => true);
@@ -118,7 +122,7 @@ namespace QuasaNor.Tests
             return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         }
 
-        public static void Raise(this Control control, string method, EventArgs e)
+        public static void Raise(this object control, string method, EventArgs e)
         {
             control.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
         }
@@ -144,22 +148,26 @@ namespace QuasaNor.Tests
             return form.Find<Button>("button1");
         }
 
-        /// <summary>The exe's appSettings, as FormLogin and clearUserData write them, read afresh as at a new start.</summary>
+        /// <summary>The program's settings file, where FormLogin and clearUserData write.</summary>
+        private static Configuration Exe()
+        {
+            return ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+        }
+
         public static Configuration Settings(string userName = "", string password = "", string auto = "", string data = "")
         {
-            Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+            Configuration config = Exe();
             config.AppSettings.Settings["userName"].Value = userName;
             config.AppSettings.Settings["password"].Value = password;
             config.AppSettings.Settings["auto"].Value = auto;
             config.AppSettings.Settings["data"].Value = data;
             config.Save();
-            ConfigurationManager.RefreshSection("appSettings");
             return config;
         }
 
         public static string Setting(string key)
         {
-            return ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).AppSettings.Settings[key].Value;
+            return Exe().AppSettings.Settings[key].Value;
         }
     }
 
