@@ -345,22 +345,22 @@ namespace QuasaNor
             {
                 rankTypeStr = "&sort=_bid";
                 if (rbTaoBao.Checked)
-                    pcRankTypeStr = "&sort=price-asc";
-                if (rbTianMao.Checked)
-                {
-                    pcRankTypeStr = "&sort=p";
-                }
-            }//价格升序
-            if (rb_price_low.Checked)
-            {
-                rankTypeStr = "&sort=bid";
-                if (rbTaoBao.Checked)
                     pcRankTypeStr = "&sort=price-desc";
                 if (rbTianMao.Checked)
                 {
                     pcRankTypeStr = "&sort=pd";
                 }
             }//价格降序
+            if (rb_price_low.Checked)
+            {
+                rankTypeStr = "&sort=bid";
+                if (rbTaoBao.Checked)
+                    pcRankTypeStr = "&sort=price-asc";
+                if (rbTianMao.Checked)
+                {
+                    pcRankTypeStr = "&sort=p";
+                }
+            }//价格升序
         }
 
         private void filter()

@@ -15,6 +15,7 @@ namespace QuasaNor
         {
             InitializeComponent();
             this.form1 = form1;
+            cbAuto.Checked = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).AppSettings.Settings["auto"].Value == "0";
         }
 
         private void buttonLogin_Click(object sender, EventArgs e)

@@ -42,6 +42,7 @@ namespace QuasaNor.Tests
                 Assert.True(form.Find<Panel>("panelUserData").Visible);
                 Assert.False(form.Find<LinkLabel>("linkLabelLogin").Visible);
                 Assert.Equal("xiaoai", form.Find<Label>("labelUserName").Text);
+                Assert.Equal("0", Ui.Setting("auto"));
                 Tick(form);
                 form.Find<LinkLabel>("linkLabelLogOut").Raise("OnLinkClicked", new LinkLabelLinkClickedEventArgs(null));
                 Assert.False(form.Find<Panel>("panelUserData").Visible);

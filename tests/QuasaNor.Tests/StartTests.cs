@@ -1,4 +1,5 @@
 using System.IO;
+using System.Net;
 using System.Windows.Forms;
 using Xunit;
 
@@ -17,6 +18,26 @@ namespace QuasaNor.Tests
                 Assert.True(form.Find<LinkLabel>("linkLabelLogin").Visible);
                 Assert.False(form.Find<Panel>("panelUserData").Visible);
                 Assert.Empty(Ui.Said);
+            }
+        }
+
+        [Fact]
+        public void Start_UpdateServiceUnreachable_OpensWindowWithoutPrompt()
+        {
+            Ui.Settings();
+            IWebProxy before = WebRequest.DefaultWebProxy;
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:9");
+            try
+            {
+                using (Form1 form = Ui.Start())
+                {
+                    Assert.True(form.Visible);
+                    Assert.Empty(Ui.Said);
+                }
+            }
+            finally
+            {
+                WebRequest.DefaultWebProxy = before;
             }
         }
 

@@ -3,16 +3,12 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
+using static QuasaNor.Tests.Ui;
 
 namespace QuasaNor.Tests
 {
     public class TaoBaoSearchTests
     {
-        private static string Cell(DataGridView grid, int row, int column)
-        {
-            return Convert.ToString(grid.Rows[row].Cells[column].Value);
-        }
-
         [Fact]
         public void PcSearch_ByShopName_ListsRanksAndListingCycle()
         {
@@ -53,6 +49,25 @@ namespace QuasaNor.Tests
                 DataGridView grid = Ui.Search(form, "连衣裙", goods[40][0], 1, "rb_sale");
                 Assert.Equal(1, grid.Rows.Count);
                 Assert.Equal(new[] { goods[40][0], "41", "1", "41" }, Enumerable.Range(5, 4).Select(c => Cell(grid, 0, c)));
+            }
+        }
+
+        [Fact]
+        public void PriceSorts_OnPcAndWap_FollowTheirLabels()
+        {
+            Ui.Settings();
+            using (Form1 form = Ui.Start())
+            {
+                foreach (string[] way in new[] { new[] { "rbCustomPC", "rbTaoBao" }, new[] { "rbCustomPC", "rbTianMao" }, new[] { "rbCustomWap", "rbTaoBao" } })
+                {
+                    foreach (string sort in new[] { "rb_price_high", "rb_price_low" })
+                    {
+                        DataGridView grid = Ui.Search(form, "连衣裙", "雅致旗舰店", 1, way[0], way[1], sort);
+                        double[] prices = grid.Rows.Cast<DataGridViewRow>().Select(r => double.Parse(Cell(grid, r.Index, 9))).ToArray();
+                        Assert.Equal(sort == "rb_price_low" ? prices.OrderBy(p => p) : prices.OrderByDescending(p => p), prices);
+                        Assert.NotEqual(prices.First(), prices.Last());
+                    }
+                }
             }
         }
 

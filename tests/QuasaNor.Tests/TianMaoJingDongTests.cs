@@ -2,16 +2,12 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
+using static QuasaNor.Tests.Ui;
 
 namespace QuasaNor.Tests
 {
     public class TianMaoJingDongTests
     {
-        private static string Cell(DataGridView grid, int row, int column)
-        {
-            return Convert.ToString(grid.Rows[row].Cells[column].Value);
-        }
-
         [Fact]
         public void TianMaoSearch_ByShopName_RanksSixtyAPage()
         {

@@ -111,6 +111,11 @@ namespace QuasaNor.Tests
             Pump(() => watch.ElapsedMilliseconds >= ms);
         }
 
+        public static string Cell(DataGridView grid, int row, int column)
+        {
+            return Convert.ToString(grid.Rows[row].Cells[column].Value);
+        }
+
         public static T Find<T>(this Control form, string name) where T : Control
         {
             return (T)form.Controls.Find(name, true)[0];
