@@ -118,6 +118,7 @@ namespace QuasaNor
                     report(false, null);
                     return;
                 }
+                string content = goods.ToString(Formatting.None);
                 JArray rows = new JArray();
                 for (int i = 0; i < goods.Count; i++)
                 {
@@ -126,7 +127,7 @@ namespace QuasaNor
                     {
                         number++;
                         rows.Add(new JArray(number, null, keyWord, g["nick"], g["title"], g["id"], (page - 1) * pageSize + i + 1, page, i + 1,
-                            g["price"], g["oldPrice"], g["location"], g["url"], g["pic"], url, goods.ToString(Formatting.None), g["isTmall"], "", ""));
+                            g["price"], g["oldPrice"], g["location"], g["url"], g["pic"], url, content, g["isTmall"], "", ""));
                     }
                 }
                 report(true, rows);

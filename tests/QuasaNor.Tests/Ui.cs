@@ -14,15 +14,12 @@ using Xunit;
 namespace QuasaNor.Tests
 {
     /// <summary>
-    /// Drives Form1 as a user does: through its own controls, answering its message boxes.
+    /// Drives Form1 as a user does: through its own controls, answering its message boxes with OK.
     /// </summary>
     static class Ui
     {
         /// <summary>The texts of the message boxes shown, in order.</summary>
         public static List<string> Said = new List<string>();
-
-        /// <summary>Whether a message box with this text gets OK (else Cancel).</summary>
-        public static Func<string, bool> Ok = text => true;
 
         private static System.Windows.Forms.Timer boxes;
 
@@ -59,10 +56,9 @@ namespace QuasaNor.Tests
                 {
                     string said = (string)text.GetValue(f);
                     Said.Add(said);
-                    string answer = Ok(said) ? "OK" : "Cancel";
                     foreach (Control c in f.Controls)
                     {
-                        if (c.Text == answer)
+                        if (c.Text == "OK")
                         {
                             ((Button)c).PerformClick();
                         }
@@ -159,15 +155,15 @@ namespace QuasaNor.Tests
             return ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
         }
 
-        public static Configuration Settings(string userName = "", string password = "", string auto = "", string data = "")
+        /// <summary>No saved account, as at a first start.</summary>
+        public static void Settings()
         {
             Configuration config = Exe();
-            config.AppSettings.Settings["userName"].Value = userName;
-            config.AppSettings.Settings["password"].Value = password;
-            config.AppSettings.Settings["auto"].Value = auto;
-            config.AppSettings.Settings["data"].Value = data;
+            foreach (string key in new[] { "userName", "password", "auto", "data" })
+            {
+                config.AppSettings.Settings[key].Value = "";
+            }
             config.Save();
-            return config;
         }
 
         public static string Setting(string key)
