@@ -891,7 +891,8 @@ namespace QuasaNor
                 {
                     string lUrl = "http://my.memberhub.example/home/live/?uid=" + UserId + "&ck=" + ck;
                     String loginRes = NetHelper.GetResponseString(NetHelper.GetHttpResponseByGet(lUrl, 30000, null, null, null));
-                    string successFlag = loginRes;
+                    JObject jo = JObject.Parse(loginRes);
+                    string successFlag = (string)jo.GetValue("SuccessFlag");
                     if (successFlag.Equals("0"))
                     {
 

@@ -227,7 +227,7 @@ class Handler(BaseHTTPRequestHandler):
                 return self.send_json({"SuccessFlag": "0"})
             return self.send_json({"SuccessFlag": "1", "Message": "请重新登录"})
         if path == "/home/live/":
-            return self.send("0" if live else "1", "text/plain; charset=utf-8")
+            return self.send_json({"SuccessFlag": "0" if live else "1"})
         self.send("not found", status=404)
 
     def c_rankhelper_example(self, stand, path, q):
