@@ -168,6 +168,7 @@ namespace QuasaNor
                 jo.Add("keyWord", wwh);
                 jo.Add("nickName", key);
                 jo.Add("pageEnd", page_end);
+                go = true;
                 rankType();
                 jo.Add("rankType", rankTypeStr);
                 jo.Add("pcRankType", pcRankTypeStr);
@@ -367,24 +368,22 @@ namespace QuasaNor
         {
             string wwh1 = tb_price_low.Text.Trim();
             string wwh2 = tb_price_high.Text.Trim();
-            int key1 = -1, key2 = -1;
+            decimal key1 = -1, key2 = -1;
             if (!wwh1.Equals(""))
             {
-                key1 = Int16.Parse(wwh1);
+                key1 = Decimal.Parse(wwh1);
             }
             if (!wwh2.Equals(""))
             {
-                key2 = Int16.Parse(tb_price_high.Text.Trim());
+                key2 = Decimal.Parse(tb_price_high.Text.Trim());
             }
             if (key1 == -1 && key2 == -1)
             {
-                go = true;
                 priceStr = null;
                 pcPriceStr = null;
             }
             else if (key1 != -1 && key2 != -1 && key2 > key1)
             {
-                go = true;
                 priceStr = "&start_price=" + key1 + "&end_price=" + key2;
                 if (rbTaoBao.Checked)
                     pcPriceStr = "&filter=reserve_price%5B" + key1 + "%2C" + key2 + "%5D";
@@ -519,7 +518,7 @@ namespace QuasaNor
 
         private void dGVres_CellMouseClick(object sender, DataGridViewCellMouseEventArgs e)
         {
-            if (e.Button == MouseButtons.Right)
+            if (e.Button == MouseButtons.Right & e.RowIndex != -1)
             {
                 //联动代码
                 dGVres.ClearSelection();
@@ -760,8 +759,7 @@ namespace QuasaNor
                 int endTimeSp = (int)jo1.GetValue("end");
                 string startTime = StampToDateTime(startTimeSp + "000").ToString();
                 string endTime = StampToDateTime(endTimeSp + "000").ToString();
-                dGVres.Rows[row].Cells[17].Value = startTime;
-                dGVres.Rows[row].Cells[18].Value = endTime;
+                this.Invoke(new EventHandler(delegate { ShelvesAndEndTime(row, startTime, endTime); }));
             }
         }
 
@@ -937,7 +935,7 @@ namespace QuasaNor
                     string state = SaveSearchState();
 
                     string data = "{\"SearchTime\":" + Stamptime +
-                                   ",\"Keyword\":\"" + Keyword +
+                                   ",\"Keyword\":\"" + HttpUtility.JavaScriptStringEncode(Keyword) +
                                    "\",\"DetailUrl\":\"" + GoodHref +
                                    "\",\"PageRank\":" + PageRank +
                                    ",\"Rank\":" + Rank +
@@ -1000,8 +998,12 @@ namespace QuasaNor
             {
                 state.Append("Sale");
             }
+            if (rb_credit.Checked)
+            {
+                state.Append("Credit");
+            }
             state.Append("\",\"SearchTarget\":\"");
-            state.Append(tb_wwh.Text.ToString());
+            state.Append(HttpUtility.JavaScriptStringEncode(tb_wwh.Text.ToString()));
             state.Append("\",\"BrowserType\":\"");
             state.Append("Chrome");
             state.Append("\",\"PageStart\":");
@@ -1155,7 +1157,7 @@ namespace QuasaNor
             {
                 int rowNum = e.RowIndex;
                 int columnNum = e.ColumnIndex;
-                if (columnNum == 1)
+                if (columnNum == 1 & rowNum != -1 && DGVSearchHistory.Rows[rowNum].Cells[1].Value != null)
                 {
                     SetSearchPort(DGVSearchHistory.Rows[rowNum].Cells[7].Value.ToString());
                     SetSearchWay(DGVSearchHistory.Rows[rowNum].Cells[8].Value.ToString());
@@ -1198,6 +1200,7 @@ namespace QuasaNor
                 case "Popular": rb_popular.Checked = true; break;
                 case "PriceHigh": rb_price_high.Checked = true; break;
                 case "PriceLow": rb_price_low.Checked = true; break;
+                case "Credit": rb_credit.Checked = true; break;
                 case "Sale": rb_sale.Checked = true; break;
             }
         }

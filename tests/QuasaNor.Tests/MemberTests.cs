@@ -106,6 +106,12 @@ namespace QuasaNor.Tests
                 Assert.Null(history.Rows[1].Cells[1].Value);
                 Assert.Equal(new object[] { 2L, "共查到1个宝贝", "第1页第1位", "item.taobao.com/item.htm?id=522000000100" }, new[] { 0, 3, 5, 6 }.Select(c => history.Rows[found].Cells[c].Value));
 
+                // a grouped row has no 再查一次, and a header is no row: the form stays as it is
+                form.Find<RadioButton>("rb_price_low").Checked = true;
+                history.Raise("OnCellMouseClick", new DataGridViewCellMouseEventArgs(1, 1, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)));
+                form.Raise("DGVSearchHistory_CellMouseClick", history, new DataGridViewCellMouseEventArgs(1, -1, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)));
+                Assert.Equal("tabPageSearchLog", tabs.SelectedTab.Name);
+                Assert.True(form.Find<RadioButton>("rb_price_low").Checked);
                 history.Raise("OnCellMouseClick", new DataGridViewCellMouseEventArgs(1, 0, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)));
                 Assert.Equal("tabPageSearch", tabs.SelectedTab.Name);
                 Assert.True(form.Find<RadioButton>("rbCustomWap").Checked && form.Find<RadioButton>("rb_sale").Checked);

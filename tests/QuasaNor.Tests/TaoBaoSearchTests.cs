@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 using static QuasaNor.Tests.Ui;
@@ -15,6 +16,10 @@ namespace QuasaNor.Tests
             Ui.Settings();
             using (Form1 form = Ui.Start())
             {
+                // the listing times are set on the window's own thread
+                int window = Thread.CurrentThread.ManagedThreadId;
+                bool offThread = false;
+                form.Find<DataGridView>("dGVres").CellValueChanged += (s, e) => offThread |= Thread.CurrentThread.ManagedThreadId != window;
                 DataGridView grid = Ui.Search(form, "连衣裙", "小爱的衣橱", 3);
                 Assert.Equal("查询完成", Ui.Said.Last());
                 Assert.Equal(new[] { "1", "2", "3" }, Enumerable.Range(0, grid.Rows.Count).Select(r => Cell(grid, r, 7)).Distinct());
@@ -31,6 +36,7 @@ namespace QuasaNor.Tests
                 Ui.Pump(() => Cell(grid, grid.Rows.Count - 1, 18) != "");
                 Assert.Equal(TimeSpan.FromDays(7), DateTime.Parse(Cell(grid, 0, 18)) - DateTime.Parse(Cell(grid, 0, 17)));
                 Assert.True(DateTime.Parse(Cell(grid, 0, 17)) <= DateTime.Now);
+                Assert.False(offThread);
             }
         }
 
@@ -49,6 +55,14 @@ namespace QuasaNor.Tests
                 DataGridView grid = Ui.Search(form, "连衣裙", goods[40][0], 1, "rb_sale");
                 Assert.Equal(1, grid.Rows.Count);
                 Assert.Equal(new[] { goods[40][0], "41", "1", "41" }, Enumerable.Range(5, 4).Select(c => Cell(grid, 0, c)));
+
+                // a decimal price, and one above 32767 yuan
+                form.Find<TextBox>("tb_price_low").Text = "100.5";
+                form.Find<TextBox>("tb_price_high").Text = "40000";
+                grid = Ui.Search(form, "连衣裙", "小爱的衣橱", 1);
+                Assert.Equal("查询完成", Ui.Said.Last());
+                Assert.NotEmpty(grid.Rows);
+                Assert.All(grid.Rows.Cast<DataGridViewRow>(), r => Assert.True(double.Parse(Cell(grid, r.Index, 9)) >= 100.5));
             }
         }
 
@@ -158,6 +172,8 @@ namespace QuasaNor.Tests
                 Assert.True(picture.Visible);
                 Assert.Equal(Cell(grid, 1, 13), picture.ImageLocation);
                 Ui.Pump(() => picture.Image != null);
+                // a right-click on a column header is no row (.NET's grid raises it with row -1, Mono's raises nothing)
+                form.Raise("dGVres_CellMouseClick", grid, new DataGridViewCellMouseEventArgs(3, -1, 5, 5, new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0)));
                 grid.Raise("OnCellMouseClick", new DataGridViewCellMouseEventArgs(3, 1, 5, 5, new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0)));
                 form.Field<ToolStripMenuItem>("toolStripMenuItemGoodsUrl").PerformClick();
                 Ui.Pump(() => Clipboard.GetText() == Cell(grid, 1, 12));

@@ -123,9 +123,9 @@ namespace QuasaNor.Tests
             return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         }
 
-        public static void Raise(this object control, string method, EventArgs e)
+        public static void Raise(this object control, string method, params object[] args)
         {
-            control.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
+            control.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, args);
         }
 
         /// <summary>Fills the search form and clicks 查询; waits for 查询完成 or another message.</summary>
