@@ -723,13 +723,15 @@ namespace QuasaNor
         private void ShelvesAndEndTime()
         {
             int count = dGVres.Rows.Count;
+            DataGridViewRow[] rows = new DataGridViewRow[count];    //这次查询的行：再次查询清空表格后不写到新行上
+            dGVres.Rows.CopyTo(rows, 0);
             for (int row = 0; row < count; row++)
             {
-                PostShelves(dGVres.Rows[row].Cells[5].Value.ToString(), row);
+                PostShelves(rows[row].Cells[5].Value.ToString(), rows[row]);
             }
         }
 
-        private void PostShelves(string goodid, int row)
+        private void PostShelves(string goodid, DataGridViewRow row)
         {
             string url = "http://www.taodaxiang.com/shelf/index/get";
             IDictionary<string, string> param = new Dictionary<string, string>();
@@ -747,7 +749,7 @@ namespace QuasaNor
             }
         }
 
-        private void UpdateShelvesAndEndTime(string response, int row)
+        private void UpdateShelvesAndEndTime(string response, DataGridViewRow row)
         {
             JObject jo = JObject.Parse(response);
             JArray ja = (JArray)jo.GetValue("data");
@@ -759,7 +761,11 @@ namespace QuasaNor
                 int endTimeSp = (int)jo1.GetValue("end");
                 string startTime = StampToDateTime(startTimeSp + "000").ToString();
                 string endTime = StampToDateTime(endTimeSp + "000").ToString();
-                this.Invoke(new EventHandler(delegate { ShelvesAndEndTime(row, startTime, endTime); }));
+                this.Invoke(new EventHandler(delegate
+                {
+                    row.Cells[17].Value = startTime;
+                    row.Cells[18].Value = endTime;
+                }));
             }
         }
 

@@ -42,6 +42,10 @@ namespace QuasaNor.Tests
             Type client = typeof(ConfigurationManager).Assembly.GetType("System.Configuration.ClientConfigurationSystem");
             typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, Activator.CreateInstance(client, true));
             Form1 form = new Form1();
+            // clear of the pointer, which Xvfb puts at the middle of its 1280x1024 screen: a mouse move that Mono makes up there
+            // would hover the grid and start a second picture load while the test's own is running
+            form.StartPosition = FormStartPosition.Manual;
+            form.Location = new System.Drawing.Point(650, 520);
             form.Show();
             Pump(() => true);
             return form;
