@@ -26,7 +26,7 @@ namespace QuasaNor
 
         public static string QiuckLocationCount;
 
-        private int p = 0;
+        private int pagesDone = 0;
 
         private string rankTypeStr = null;
         private string pcRankTypeStr = null;
@@ -155,9 +155,9 @@ namespace QuasaNor
                 label8.Hide();
                 busy = true;
                 button1.Text = "取消";
-                p = 0;
-                string wwh = tb_key.Text.Trim();
-                string key = tb_wwh.Text.Trim();
+                pagesDone = 0;
+                string key = tb_key.Text.Trim();
+                string wwh = tb_wwh.Text.Trim();
                 Qurey q = new Qurey();
                 int page_start = Int32.Parse(tb_page_start.Text.Trim());
                 int page_end = Int32.Parse(tb_page_end.Text.Trim());
@@ -165,8 +165,8 @@ namespace QuasaNor
                 JObject jo = new JObject();
                 jo.Add("SearchPort", GetSearchPort());
                 jo.Add("SearchWay", GetSearchWay());
-                jo.Add("keyWord", wwh);
-                jo.Add("nickName", key);
+                jo.Add("keyWord", key);
+                jo.Add("nickName", wwh);
                 jo.Add("pageEnd", page_end);
                 go = true;
                 rankType();
@@ -223,7 +223,7 @@ namespace QuasaNor
                 button1.Text = "查询";
                 busy = false;
                 pb_search.Value = 0;
-                p = 0;
+                pagesDone = 0;
                 SetWidghtState(true);
             }
         }
@@ -241,13 +241,13 @@ namespace QuasaNor
                 {
                     if (array != null)
                     {
-                        p++;
-                        pb_search.Value = (p * 100) / Int16.Parse(tb_page_end.Text.Trim());
+                        pagesDone++;
+                        pb_search.Value = (pagesDone * 100) / Int16.Parse(tb_page_end.Text.Trim());
                         for (int i = 0; i < array.Count; i++)
                         {
                             JArray tmp = (JArray)array[i];
-                            object[] valence = JsonConvert.DeserializeObject<object[]>(array[i].ToString());
-                            dGVres.Rows.Add(valence);
+                            object[] cells = JsonConvert.DeserializeObject<object[]>(array[i].ToString());
+                            dGVres.Rows.Add(cells);
 
                             for (int t = 0; t < dGVres.Rows.Count; t++)
                             {
@@ -366,30 +366,30 @@ namespace QuasaNor
 
         private void filter()
         {
-            string wwh1 = tb_price_low.Text.Trim();
-            string wwh2 = tb_price_high.Text.Trim();
-            decimal key1 = -1, key2 = -1;
-            if (!wwh1.Equals(""))
+            string lowText = tb_price_low.Text.Trim();
+            string highText = tb_price_high.Text.Trim();
+            decimal low = -1, high = -1;
+            if (!lowText.Equals(""))
             {
-                key1 = Decimal.Parse(wwh1);
+                low = Decimal.Parse(lowText);
             }
-            if (!wwh2.Equals(""))
+            if (!highText.Equals(""))
             {
-                key2 = Decimal.Parse(tb_price_high.Text.Trim());
+                high = Decimal.Parse(highText);
             }
-            if (key1 == -1 && key2 == -1)
+            if (low == -1 && high == -1)
             {
                 priceStr = null;
                 pcPriceStr = null;
             }
-            else if (key1 != -1 && key2 != -1 && key2 > key1)
+            else if (low != -1 && high != -1 && high > low)
             {
-                priceStr = "&start_price=" + key1 + "&end_price=" + key2;
+                priceStr = "&start_price=" + low + "&end_price=" + high;
                 if (rbTaoBao.Checked)
-                    pcPriceStr = "&filter=reserve_price%5B" + key1 + "%2C" + key2 + "%5D";
+                    pcPriceStr = "&filter=reserve_price%5B" + low + "%2C" + high + "%5D";
                 if (rbTianMao.Checked)
                 {
-                    pcPriceStr = "&start_price=" + key1 + "&end_price=" + key2;
+                    pcPriceStr = "&start_price=" + low + "&end_price=" + high;
                 }
 
             }
@@ -480,7 +480,7 @@ namespace QuasaNor
             System.Diagnostics.Process.Start("http://www.rankhelper.example");
         }
 
-        private void linkLabel2_LinkClicked_2(object sender, LinkLabelLinkClickedEventArgs e)
+        private void linkLabel2_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             System.Diagnostics.Process.Start("http://www.rankhelper.example/article-121-1.html");
         }
@@ -708,12 +708,12 @@ namespace QuasaNor
         private string getUrl(int row)
         {
             string url = null;
-            string wwhExist = dGVres.Rows[row].Cells[16].Value.ToString();
-            if (wwhExist == "1")
+            string isTmall = dGVres.Rows[row].Cells[16].Value.ToString();
+            if (isTmall == "1")
             {
                 url = "https://detail.tmall.com/item.htm?spm=a1z10.1-b.w5003-12699871054.10.tqUsLb&id=" + dGVres.Rows[row].Cells[5].Value.ToString() + "&rn=e5194288b7ca1b498352ff68c67f476c&abbucket=8&scene=taobao_shop";
             }
-            if (wwhExist == "0")
+            if (isTmall == "0")
             {
                 url = "https://world.taobao.com/item/" + dGVres.Rows[row].Cells[5].Value.ToString() + ".htm";
             }
@@ -787,7 +787,7 @@ namespace QuasaNor
         /// </summary>  
         /// <param name="timeStamp"></param>  
         /// <returns></returns>  
-        private DateTime GetStampByTime(string timeStamp)
+        private DateTime GetTimeByStamp(string timeStamp)
         {
             DateTime dateTimeStart = new DateTime(1970, 1, 1, 8, 0, 0);//当地时区  
             long lTime = long.Parse(timeStamp + "0000000");
@@ -1074,10 +1074,10 @@ namespace QuasaNor
                     if (flag == 0)
                     {
 
-                        string tmp = "";
+                        string groupTime = "";
                         int ident = 1;
                         int count = 1;
-                        int tmpr = 0;
+                        int groupRow = 0;
                         bool flageIsChange = false;
                         DGVSearchHistory.Rows.Clear();
                         JArray ja = (JArray)jo.GetValue("Data");
@@ -1099,8 +1099,8 @@ namespace QuasaNor
                             int PageEnd = (int)jr.GetValue("PageEnd");
                             JArray row = new JArray();
                             row.Clear();
-                            string st = GetStampByTime(SearchTime + "").ToString();
-                            if (tmp.Equals(st))
+                            string st = GetTimeByStamp(SearchTime + "").ToString();
+                            if (groupTime.Equals(st))
                             {
                                 count++;
                                 row.Add(null);//序号
@@ -1118,16 +1118,16 @@ namespace QuasaNor
                                 row.Add(null);//查询结果
                                 row.Add(Keyword);
                                 ident++;
-                                tmp = st;
-                                if (DGVSearchHistory.Rows.Count > tmpr)
+                                groupTime = st;
+                                if (DGVSearchHistory.Rows.Count > groupRow)
                                 {
-                                    DGVSearchHistory.Rows[tmpr].Cells[3].Value = "共查到" + count + "个宝贝";
+                                    DGVSearchHistory.Rows[groupRow].Cells[3].Value = "共查到" + count + "个宝贝";
                                 }
                                 else
                                 {
                                     flageIsChange = true;
                                 }
-                                tmpr = i;
+                                groupRow = i;
                                 count = 1;
                             }
                             row.Add("第" + PageRank + "页第" + Rank + "位");
@@ -1140,11 +1140,11 @@ namespace QuasaNor
                             row.Add(PageStart);
                             row.Add(PageEnd);
                             row.Add(PriceSection);
-                            object[] valence = JsonConvert.DeserializeObject<object[]>(row.ToString());
-                            DGVSearchHistory.Rows.Add(valence);
+                            object[] cells = JsonConvert.DeserializeObject<object[]>(row.ToString());
+                            DGVSearchHistory.Rows.Add(cells);
                             if (flageIsChange)
                             {
-                                DGVSearchHistory.Rows[tmpr].Cells[3].Value = "共查到" + count + "个宝贝";
+                                DGVSearchHistory.Rows[groupRow].Cells[3].Value = "共查到" + count + "个宝贝";
                             }
                         }
                     }
@@ -1412,7 +1412,7 @@ namespace QuasaNor
             this.linkLabel2.TabIndex = 33;
             this.linkLabel2.TabStop = true;
             this.linkLabel2.Text = "新手教程";
-            this.linkLabel2.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel2_LinkClicked_2);
+            this.linkLabel2.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel2_LinkClicked);
             // 
             // contextMenuStripDGRes
             // 
