@@ -7,7 +7,6 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Net;
-using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
 using System.Web;
@@ -158,7 +157,6 @@ namespace QuasaNor
                 pagesDone = 0;
                 string key = tb_key.Text.Trim();
                 string wwh = tb_wwh.Text.Trim();
-                Qurey q = new Qurey();
                 int page_start = Int32.Parse(tb_page_start.Text.Trim());
                 int page_end = Int32.Parse(tb_page_end.Text.Trim());
                 dGVres.Rows.Clear();
@@ -245,7 +243,6 @@ namespace QuasaNor
                         pb_search.Value = (pagesDone * 100) / Int16.Parse(tb_page_end.Text.Trim());
                         for (int i = 0; i < array.Count; i++)
                         {
-                            JArray tmp = (JArray)array[i];
                             object[] cells = JsonConvert.DeserializeObject<object[]>(array[i].ToString());
                             dGVres.Rows.Add(cells);
 
@@ -273,7 +270,7 @@ namespace QuasaNor
                                 th.Start();
                             }
 
-                            DialogResult dr = MessageBox.Show(this, "查询完成", "提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk);
+                            MessageBox.Show(this, "查询完成", "提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk);
                             pb_search.Value = 0;
                             button1.Text = "查询";
                             busy = false;
@@ -452,7 +449,7 @@ namespace QuasaNor
             if (columnNum == 4 & rowNum != -1)
             {
                 string url = dGVres.Rows[e.RowIndex].Cells[13].Value.ToString();
-                pictureBoxDetail.ImageLocation = dGVres.Rows[e.RowIndex].Cells[13].Value.ToString();
+                pictureBoxDetail.ImageLocation = url;
                 pictureBoxDetail.Tag = dGVres.Rows[e.RowIndex].Cells[12].Value.ToString();
                 pictureBoxDetail.Show();
             }
@@ -701,8 +698,6 @@ namespace QuasaNor
 
         private void testWEbbrowser(int row)
         {
-            string url = null;//url在这
-            url = "https://list.tmall.com/search_product.htm?q=%C4%D0%D7%B0%CF%C4%CC%EC&type=p&vmarket=&spm=875.7931836.a2227oh.d100&from=mallfp..pc_1_searchbutton&s=120";//url在这
         }
 
         private string getUrl(int row)
@@ -809,7 +804,6 @@ namespace QuasaNor
 
         public void CheckLogin()
         {
-            Configuration appConfig = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
             string uName = ConfigurationManager.AppSettings["userName"];
             string pWord = ConfigurationManager.AppSettings["password"];
             string auto = ConfigurationManager.AppSettings["auto"];
@@ -918,8 +912,6 @@ namespace QuasaNor
 
         public void TianMaoPaiMingInvoker(object obj)
         {
-            string url = null;//url在这
-            url = "https://list.tmall.com/search_product.htm?q=%C4%D0%D7%B0%CF%C4%CC%EC&type=p&vmarket=&spm=875.7931836.a2227oh.d100&from=mallfp..pc_1_searchbutton&s=120";//url在这
             Helper.ChangeUserAgent("Mozilla/5.0 (Windows NT 10.0; WOW64) AppleWebKit/537.36 (KHTML, like Gecko) Chrome/48.0.2564.116 Safari/537.36");
             webbrowser = new FormWebBrowser(obj);
         }
@@ -1009,15 +1001,15 @@ namespace QuasaNor
                 state.Append("Credit");
             }
             state.Append("\",\"SearchTarget\":\"");
-            state.Append(HttpUtility.JavaScriptStringEncode(tb_wwh.Text.ToString()));
+            state.Append(HttpUtility.JavaScriptStringEncode(tb_wwh.Text));
             state.Append("\",\"BrowserType\":\"");
             state.Append("Chrome");
             state.Append("\",\"PageStart\":");
-            state.Append(tb_page_start.Text.ToString());
+            state.Append(tb_page_start.Text);
             state.Append(",\"PageEnd\":");
-            state.Append(tb_page_end.Text.ToString());
+            state.Append(tb_page_end.Text);
             state.Append(",\"PriceSection\":\"");
-            state.Append(tb_price_low.Text.ToString() + "-" + tb_price_high.Text.ToString() + "\"");
+            state.Append(tb_price_low.Text + "-" + tb_price_high.Text + "\"");
             return state.ToString();
         }
 
@@ -1034,7 +1026,7 @@ namespace QuasaNor
             Delay(500);
             if (res != null)
             {
-                string json = NetHelper.GetResponseString(res);
+                NetHelper.GetResponseString(res);
             }
         }
 
@@ -1047,8 +1039,7 @@ namespace QuasaNor
                 HttpWebResponse res = NetHelper.GetHttpResponseByGet(lUrl, 30000, null, null, null);
                 if (res != null)
                 {
-                    string json = NetHelper.GetResponseString(res);
-                    return json;
+                    return NetHelper.GetResponseString(res);
                 }
             }
             else
@@ -1098,7 +1089,6 @@ namespace QuasaNor
                             int PageStart = (int)jr.GetValue("PageStart");
                             int PageEnd = (int)jr.GetValue("PageEnd");
                             JArray row = new JArray();
-                            row.Clear();
                             string st = GetTimeByStamp(SearchTime + "").ToString();
                             if (groupTime.Equals(st))
                             {
