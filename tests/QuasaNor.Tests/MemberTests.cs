@@ -27,7 +27,7 @@ namespace QuasaNor.Tests
         [Fact]
         public void Login_SavesAccount_AutoLoginAtNextStart_LogoutClearsIt()
         {
-            Ui.Settings();
+            Ui.ClearAccount();
             using (Form1 form = Ui.Start())
             {
                 Assert.True(Login(form, "xiaoai", "ai123456", true).IsDisposed);
@@ -57,7 +57,7 @@ namespace QuasaNor.Tests
         [Fact]
         public void Login_WrongPassword_ShowsServiceMessage()
         {
-            Ui.Settings();
+            Ui.ClearAccount();
             using (Form1 form = Ui.Start())
             {
                 using (FormLogin login = Login(form, "xiaoai", "wrong", false))
@@ -73,7 +73,7 @@ namespace QuasaNor.Tests
         [Fact]
         public void History_NotLoggedIn_AsksToLogIn()
         {
-            Ui.Settings();
+            Ui.ClearAccount();
             using (Form1 form = Ui.Start())
             {
                 TabControl tabs = form.Find<TabControl>("tabControl1");
@@ -86,7 +86,7 @@ namespace QuasaNor.Tests
         [Fact]
         public void History_ListsSearchesByTime_AndSearchAgainFillsTheForm()
         {
-            Ui.Settings();
+            Ui.ClearAccount();
             using (new Stand(""))
             using (Form1 form = Ui.Start())
             {

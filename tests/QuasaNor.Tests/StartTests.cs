@@ -10,7 +10,7 @@ namespace QuasaNor.Tests
         [Fact]
         public void Start_OwnVersion_OpensWindowWithoutPrompt()
         {
-            Ui.Settings();
+            Ui.ClearAccount();
             using (Form1 form = Ui.Start())
             {
                 Assert.Equal("爱查", form.Text);
@@ -24,7 +24,7 @@ namespace QuasaNor.Tests
         [Fact]
         public void Start_UpdateServiceUnreachable_OpensWindowWithoutPrompt()
         {
-            Ui.Settings();
+            Ui.ClearAccount();
             IWebProxy before = WebRequest.DefaultWebProxy;
             WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:9");
             try
@@ -48,7 +48,7 @@ namespace QuasaNor.Tests
             string log = Path.Combine(Application.StartupPath, "AiChaUpdate.log");
             File.Delete(updater);
             File.Delete(log);
-            Ui.Settings();
+            Ui.ClearAccount();
             try
             {
                 using (new Stand("--version 2.0.1.0"))

@@ -13,7 +13,7 @@ namespace QuasaNor.Tests
         [Fact]
         public void PcSearch_ByShopName_ListsRanksAndListingCycle()
         {
-            Ui.Settings();
+            Ui.ClearAccount();
             using (Form1 form = Ui.Start())
             {
                 // the listing times are set on the window's own thread
@@ -47,7 +47,7 @@ namespace QuasaNor.Tests
             string[][] goods = File.ReadAllLines(Path.Combine(Stand.Stubs, "goods.tsv")).Skip(1).Select(l => l.Split('\t'))
                 .Where(g => g[1] != "jd" && g[3].Contains("连衣裙") && double.Parse(g[4]) >= 100 && double.Parse(g[4]) <= 200)
                 .OrderByDescending(g => int.Parse(g[7])).ToArray();
-            Ui.Settings();
+            Ui.ClearAccount();
             using (Form1 form = Ui.Start())
             {
                 form.Find<TextBox>("tb_price_low").Text = "100";
@@ -69,7 +69,7 @@ namespace QuasaNor.Tests
         [Fact]
         public void PriceSorts_OnPcAndWap_FollowTheirLabels()
         {
-            Ui.Settings();
+            Ui.ClearAccount();
             using (Form1 form = Ui.Start())
             {
                 foreach (string[] way in new[] { new[] { "rbCustomPC", "rbTaoBao" }, new[] { "rbCustomPC", "rbTianMao" }, new[] { "rbCustomWap", "rbTaoBao" } })
@@ -88,7 +88,7 @@ namespace QuasaNor.Tests
         [Fact]
         public void WapSearch_ByShopName_RanksTwentyAPage()
         {
-            Ui.Settings();
+            Ui.ClearAccount();
             using (Form1 form = Ui.Start())
             {
                 DataGridView grid = Ui.Search(form, "连衣裙", "雅致旗舰店", 2, "rbCustomWap");
@@ -103,7 +103,7 @@ namespace QuasaNor.Tests
         [Fact]
         public void Search_NothingFound_ShowsLabel()
         {
-            Ui.Settings();
+            Ui.ClearAccount();
             using (Form1 form = Ui.Start())
             {
                 DataGridView grid = Ui.Search(form, "连衣裙", "没有这家店", 2);
@@ -115,7 +115,7 @@ namespace QuasaNor.Tests
         [Fact]
         public void Search_WrongPriceRange_SaysSoAndAsksNothing()
         {
-            Ui.Settings();
+            Ui.ClearAccount();
             using (Form1 form = Ui.Start())
             {
                 form.Find<TextBox>("tb_price_low").Text = "200";
@@ -130,7 +130,7 @@ namespace QuasaNor.Tests
         [Fact]
         public void Search_TooFrequent_WarnsAndResetsForm()
         {
-            Ui.Settings();
+            Ui.ClearAccount();
             using (new Stand("--limit 1"))
             using (Form1 form = Ui.Start())
             {
@@ -144,7 +144,7 @@ namespace QuasaNor.Tests
         [Fact]
         public void Search_Cancel_StopsAndKeepsRows()
         {
-            Ui.Settings();
+            Ui.ClearAccount();
             using (Form1 form = Ui.Start())
             {
                 DataGridView grid = form.Find<DataGridView>("dGVres");
@@ -163,7 +163,7 @@ namespace QuasaNor.Tests
         [Fact]
         public void ResultGrid_HoverShowsPictureAndMenuCopiesLink()
         {
-            Ui.Settings();
+            Ui.ClearAccount();
             using (Form1 form = Ui.Start())
             {
                 DataGridView grid = Ui.Search(form, "连衣裙", "小爱的衣橱", 1);

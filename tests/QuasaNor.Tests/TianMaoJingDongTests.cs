@@ -11,7 +11,7 @@ namespace QuasaNor.Tests
         [Fact]
         public void TianMaoSearch_ByShopName_RanksSixtyAPage()
         {
-            Ui.Settings();
+            Ui.ClearAccount();
             using (Form1 form = Ui.Start())
             {
                 DataGridView grid = Ui.Search(form, "连衣裙", "雅致旗舰店", 2, "rbTianMao");
@@ -28,7 +28,7 @@ namespace QuasaNor.Tests
         [Fact]
         public void JingDongSearch_BySku_FindsItOnSecondPage()
         {
-            Ui.Settings();
+            Ui.ClearAccount();
             using (Form1 form = Ui.Start())
             {
                 DataGridView grid = Ui.Search(form, "连衣裙", "100012340031", 2, "rbJinDong");
@@ -42,7 +42,7 @@ namespace QuasaNor.Tests
         [Fact]
         public void TianMaoSearch_RefusedPage_Warns()
         {
-            Ui.Settings();
+            Ui.ClearAccount();
             using (new Stand("--limit 1"))
             using (Form1 form = Ui.Start())
             {
@@ -55,7 +55,7 @@ namespace QuasaNor.Tests
         [Fact]
         public void Snapshot_OfTaoBaoAndTianMaoRows_SelectsTheGoods()
         {
-            Ui.Settings();
+            Ui.ClearAccount();
             using (Form1 form = Ui.Start())
             {
                 DataGridView grid = Ui.Search(form, "连衣裙", "小爱的衣橱", 1);
@@ -84,7 +84,7 @@ namespace QuasaNor.Tests
         [Fact]
         public void Snapshot_OfWapRow_IsNotThereYet()
         {
-            Ui.Settings();
+            Ui.ClearAccount();
             using (Form1 form = Ui.Start())
             {
                 DataGridView grid = Ui.Search(form, "连衣裙", "小爱的衣橱", 1, "rbCustomWap");

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
@@ -53,7 +54,7 @@ namespace QuasaNor.Tests
 
         private static void AnswerBoxes()
         {
-            foreach (Form f in new List<Form>(Application.OpenForms.Cast()))
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
             {
                 FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                 if (text != null && f.Visible)
@@ -71,17 +72,9 @@ namespace QuasaNor.Tests
             }
         }
 
-        private static IEnumerable<Form> Cast(this FormCollection forms)
-        {
-            foreach (Form f in forms)
-            {
-                yield return f;
-            }
-        }
-
         public static T Open<T>() where T : Form
         {
-            foreach (Form f in Application.OpenForms.Cast())
+            foreach (Form f in Application.OpenForms.Cast<Form>())
             {
                 if (f is T)
                 {
@@ -160,7 +153,7 @@ namespace QuasaNor.Tests
         }
 
         /// <summary>No saved account, as at a first start.</summary>
-        public static void Settings()
+        public static void ClearAccount()
         {
             Configuration config = Exe();
             foreach (string key in new[] { "userName", "password", "auto", "data" })
